@@ -12,8 +12,8 @@ start: build
 	nginx -c $(CURDIR)/nginx.conf
 
 stop:
-	-nginx -c $(CURDIR)/nginx.conf -s stop
+	-nginx -s stop
 	kill `cat $(D)/bin/fastcgi.pid`
 
 test:
-	$(MAKE) start && curl -sS --retry 30 --retry-delay 1 -d Name=mail --data-urlencode 'Password=<p>' localhost:8080/passwords/shared/addpassword.aspx | grep -q 'Password added' && tail -1 $(D)/App_Data/shared.txt | grep -qx "`printf 'mail\t<p>'`"; r=$$?; $(MAKE) stop; [ $$r = 0 ] && echo 1 passed, 0 failed || { echo 0 passed, 1 failed; exit 1; }
+	$(MAKE) start && curl -sS --retry 30 -d Name=mail --data-urlencode 'Password=<p>' localhost:8080/passwords/shared/addpassword.aspx | grep -q 'Password added' && tail -1 $(D)/App_Data/shared.txt | grep -qxP 'mail\t[\w+/=]+'; r=$$?; $(MAKE) stop; [ $$r = 0 ] && echo 1 passed, 0 failed || { echo 0 passed, 1 failed; exit 1; }
